@@ -175,7 +175,7 @@ namespace com.MelreZo.Utils
 				if (k == nodes.Length - 1)
 				{
 					// Check if element exist in this path.
-					if (mainNode.GetElementsByTagName(nodes[k]).Count != 0)
+					if (mainNode[nodes[k]] != null)
 					{
 						mainNode = mainNode[nodes[k]];
 						mainNode.InnerText = newValue;
@@ -224,7 +224,7 @@ namespace com.MelreZo.Utils
 				if (k == nodes.Length - 1)
 				{
 					// Check if element exist in this path.
-					if (mainNode.GetElementsByTagName(nodes[k]).Count != 0)
+					if (mainNode[nodes[k]] != null)
 					{
 						mainNode = mainNode[nodes[k]];
 						// The int is stored using the current culture's formatting, and
@@ -271,7 +271,7 @@ namespace com.MelreZo.Utils
 				if (k == nodes.Length - 1)
 				{
 					// Check if element exist in this path.
-					if (mainNode.GetElementsByTagName(nodes[k]).Count != 0)
+					if (mainNode[nodes[k]] != null)
 					{
 						mainNode = mainNode[nodes[k]];
 						// The float is written with the current culture's decimal separator. A
@@ -823,9 +823,7 @@ namespace com.MelreZo.Utils
 			
 			for (int k=0; k < nodes.Length; k++)
 			{
-				// This checks all descendants, so a same-named element deeper in the tree counts
-				// as existing.
-				if (mainNode.GetElementsByTagName(nodes[k]).Count == 0)
+				if (mainNode[nodes[k]] == null)
 				{
 					newNode = _XmlDoc.CreateElement(nodes[k]);
 					if (k == nodes.Length - 1)

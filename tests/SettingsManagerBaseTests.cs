@@ -65,6 +65,28 @@ namespace com.MelreZo.Utils.Tests
 		}
 
 		[Fact]
+		public void KeysWhoseLastPartAlsoStandsDeeperAreSetAtTheirOwnLevel()
+		{
+			_Settings.SetValue("Font.Name", "Arial");
+			_Settings.SetValue("Name", "Report");
+			_Settings.SetValue("Window.Size.Width", 10);
+			_Settings.SetValue("Window.Width", 1.5f);
+			_Settings.SetValue("Width", 7);
+			_Settings.SetValue("Toolbar.Items.Item", "Cut");
+			_Settings.AddValue("Item", "a");
+			_Settings.AddValue("Item", "b");
+			_Settings.AddValue("Items.Item", "c");
+			Assert.Equal("Report", _Settings.GetStringValue("Name"));
+			Assert.Equal("Arial", _Settings.GetStringValue("Font.Name"));
+			Assert.Equal(1.5f, _Settings.GetFloatValue("Window.Width"));
+			Assert.Equal(10, _Settings.GetIntValue("Window.Size.Width"));
+			Assert.Equal(7, _Settings.GetIntValue("Width"));
+			Assert.Equal(new ArrayList { "a", "b" }, _Settings.GetStringValues("Item"));
+			Assert.Equal("Cut", _Settings.GetStringValue("Toolbar.Items.Item"));
+			Assert.Equal("c", _Settings.GetStringValue("Items.Item"));
+		}
+
+		[Fact]
 		public void SetValuesWritesListsThatReplaceEarlierContent()
 		{
 			_Settings.SetValue("Lists.Names", "single");
