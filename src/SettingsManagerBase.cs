@@ -62,18 +62,24 @@ namespace com.MelreZo.Utils
 		/// <param name="path">Path and file name.</param>
 		private void OpenFile(string path)
 		{
-			// Opens the file and replaces the in-memory document. The reader is closed here only
-			// on success, so a failed Load leaves the file handle to the garbage collector.
+			// Opens the file and replaces the in-memory document. The reader is closed whether
+			// the file parses or not, so a failed Load leaves no file handle open.
 			_Reader = new XmlTextReader(path);
 			// No resolver, so a DOCTYPE or external entity in the settings file is not fetched
 			// while parsing.
 			_Reader.XmlResolver = null;
 			_XmlDoc = new XmlDocument();
-			// Advances past the first node before the document takes over the reader. Load
-			// continues from the reader's current position.
-			_Reader.Read();
-			_XmlDoc.Load(_Reader);
-			_Reader.Close();
+			try
+			{
+				// Advances past the first node before the document takes over the reader. Load
+				// continues from the reader's current position.
+				_Reader.Read();
+				_XmlDoc.Load(_Reader);
+			}
+			finally
+			{
+				_Reader.Close();
+			}
 		}
 		
 		/// <summary>
@@ -138,10 +144,16 @@ namespace com.MelreZo.Utils
 				// of its own.
 				_Writer = new XmlTextWriter(path, null);
 				_Writer.Formatting = Formatting.Indented;
-				// Requires a prior successful Load. Otherwise _XmlDoc is null and the exception is
-				// logged as a false return.
-				_XmlDoc.Save(_Writer);
-				_Writer.Close();
+				try
+				{
+					// Requires a prior successful Load. Otherwise _XmlDoc is null and the exception
+					// is logged as a false return, after the writer has closed the file.
+					_XmlDoc.Save(_Writer);
+				}
+				finally
+				{
+					_Writer.Close();
+				}
 				return true;
 			}
 			catch(Exception err)
@@ -307,7 +319,7 @@ namespace com.MelreZo.Utils
 		/// Read string value that is at specified key.
 		/// </summary>
 		/// <param name="key">Settings key</param>
-		/// <returns>Text of the node at the key.</returns>
+		/// <returns>Text of the node at the key, or null when a parent in the key is missing.</returns>
 		public string GetStringValue(string key)
 		{
 			XmlElement mainNode;
@@ -321,9 +333,8 @@ namespace com.MelreZo.Utils
 				if (k == nodes.Length - 1)
 				{
 					mainNode = mainNode[nodes[k]];
-					// Intermediate segments that are missing are skipped rather than failing, so
-					// the leaf is looked up under the deepest parent that was found. A missing
-					// leaf throws NullReferenceException.
+					// A missing intermediate segment has returned null already. A missing leaf
+					// throws NullReferenceException.
 					return mainNode.InnerText.ToString(); // Read value from this node.
 				}
 				else
@@ -331,6 +342,10 @@ namespace com.MelreZo.Utils
 					if (mainNode[nodes[k]] != null)
 					{
 						mainNode = mainNode[nodes[k]];
+					}
+					else
+					{
+						return null;
 					}
 				}
 			}
