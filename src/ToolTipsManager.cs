@@ -20,7 +20,7 @@ namespace com.MelreZo.Utils
 		/// <summary>
 		/// Base tooltip object.
 		/// </summary>
-		private ToolTip _TlTp;
+		private ToolTip _ToolTip;
 		
 		/// <summary>
 		/// Contains all Name-Value pairs of a control-tooltip.
@@ -39,7 +39,7 @@ namespace com.MelreZo.Utils
 		{
 			try
 			{
-				_TlTp = new ToolTip();
+				_ToolTip = new ToolTip();
 				_Hashtable = new Hashtable();
 			}
 			catch (Exception err)
@@ -60,7 +60,7 @@ namespace com.MelreZo.Utils
 			_Hashtable[control] = toolTip;
 			// While disabled, nothing is shown, and the text is only recorded.
 			if (!_Enabled) return;
-			_TlTp.SetToolTip(control, toolTip);
+			_ToolTip.SetToolTip(control, toolTip);
 		}
 		
 		/// <summary>
@@ -72,7 +72,7 @@ namespace com.MelreZo.Utils
 			{
 				// RemoveAll clears every tooltip on the ToolTip object, but _Hashtable keeps the
 				// texts for EnableToolTips.
-				_TlTp.RemoveAll();
+				_ToolTip.RemoveAll();
 				_Enabled = false;
 			}
 			catch (Exception err)
@@ -93,7 +93,7 @@ namespace com.MelreZo.Utils
 				// set again, and an exception stops the loop at that point.
 				foreach (Control key in _Hashtable.Keys)
 				{
-					_TlTp.SetToolTip(key, (string)_Hashtable[key]);
+					_ToolTip.SetToolTip(key, (string)_Hashtable[key]);
 				}
 			}
 			catch (Exception err)

@@ -11,7 +11,7 @@ namespace com.MelreZo.Utils.Tests
 		{
 			ToolTipsManager manager = new ToolTipsManager();
 			ToolTip shown = (ToolTip) typeof(ToolTipsManager)
-				.GetField("_TlTp", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(manager);
+				.GetField("_ToolTip", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(manager);
 			Button ok = new Button();
 			Button cancel = new Button();
 
