@@ -831,7 +831,7 @@ namespace com.MelreZo.Utils
 		{
 			XmlElement mainNode, newNode, oldNode, listNode;
 			string[] nodes = key.Split('.');
-			bool sL = false;
+			bool newParent = false;
 			bool changeNode = true;
 			
 			mainNode = _XmlDoc[_RootElement];
@@ -847,15 +847,15 @@ namespace com.MelreZo.Utils
 					}
 					else
 					{
-						// sL marks that an intermediate element was just created, so the walk
+						// newParent marks that an intermediate element was just created, so the walk
 						// descends into it after it is appended.
-						sL = true;
+						newParent = true;
 					}
 					mainNode.AppendChild(newNode);
-					if (sL)
+					if (newParent)
 					{
 						mainNode = mainNode[nodes[k]];
-						sL = false;
+						newParent = false;
 					}
 				}
 				else if (k == nodes.Length - 1)
