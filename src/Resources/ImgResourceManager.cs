@@ -170,10 +170,10 @@ namespace com.MelreZo.Utils.Resources
 
 			// Resources are read from the assembly given to the constructor; assemblyType is not
 			// used.
-			ResourceManager _MenuIconCollection = new ResourceManager(resourceHolder,this._ExecAssembly);
+			ResourceManager resourceManager = new ResourceManager(resourceHolder,this._ExecAssembly);
 			// GetObject returns null for an unknown name, which would fail at GetPixel or
 			// AddStrip.
-			Bitmap bmp = (Bitmap) _MenuIconCollection.GetObject(imageName);
+			Bitmap bmp = (Bitmap) resourceManager.GetObject(imageName);
 			if(makeTransparent)
 			{
 				// The colour at transparentPixel, by default the top left pixel, becomes
