@@ -335,7 +335,7 @@ namespace com.MelreZo.Utils
 					mainNode = mainNode[nodes[k]];
 					// A missing intermediate segment has returned null already. A missing leaf
 					// throws NullReferenceException.
-					return mainNode.InnerText.ToString(); // Read value from this node.
+					return mainNode.InnerText; // Read value from this node.
 				}
 				else
 				{
@@ -713,7 +713,7 @@ namespace com.MelreZo.Utils
 						// text node, so a one-value key reads as a one-item list.
 						foreach (XmlNode node in mainNode)
 						{
-							values.Add(node.InnerText.ToString());
+							values.Add(node.InnerText);
 						}
 						return values;
 					}
@@ -864,18 +864,16 @@ namespace com.MelreZo.Utils
 					// For the last segment when it already exists, a replacement element is built.
 					// It holds the old values as list items plus the new value, and is then
 					// swapped in for the old one.
-					oldNode = mainNode;
-					
 					// Temporary node which will be removed after current iteration
-					oldNode = oldNode[nodes[k]];
+					oldNode = mainNode[nodes[k]];
 					
 					// If we need to convert current end value to ListValue
 					if (oldNode.ChildNodes.Count == 1)
 					{
-						if (oldNode.ChildNodes[0].InnerText.ToString() != newValue)
+						if (oldNode.ChildNodes[0].InnerText != newValue)
 						{
 							listNode = _XmlDoc.CreateElement(_List);
-							listNode.InnerText = oldNode.ChildNodes[0].InnerText.ToString();
+							listNode.InnerText = oldNode.ChildNodes[0].InnerText;
 							newNode.AppendChild(listNode);
 						}
 						else
@@ -889,16 +887,16 @@ namespace com.MelreZo.Utils
 					{
 						for (int i = 0; i < oldNode.ChildNodes.Count; i++)
 						{
-							if (oldNode.ChildNodes[i].InnerText.ToString() != newValue)
+							if (oldNode.ChildNodes[i].InnerText != newValue)
 							{
 								// Existing children keep their element names. Any child whose text
 								// equals newValue is dropped here, and changeNode stays false, so
 								// the whole swap is skipped.
 								listNode = 
 									_XmlDoc.CreateElement(
-										oldNode.ChildNodes[i].Name.ToString());
+										oldNode.ChildNodes[i].Name);
 								listNode.InnerText = 
-									oldNode.ChildNodes[i].InnerText.ToString();
+									oldNode.ChildNodes[i].InnerText;
 								newNode.AppendChild(listNode);
 							}
 							else
@@ -957,7 +955,7 @@ namespace com.MelreZo.Utils
 						// last one, so it reads as a scalar again.
 						if (mainNode.ChildNodes.Count == 2)
 						{
-							temp = mainNode.FirstChild.InnerText.ToString();
+							temp = mainNode.FirstChild.InnerText;
 							mainNode.RemoveAll();
 							mainNode.InnerText = temp;
 						}

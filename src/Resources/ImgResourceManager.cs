@@ -234,8 +234,7 @@ namespace com.MelreZo.Utils.Resources
 				if(str == null)
 					return null;
 
-				Bitmap myBmp = (Bitmap) Image.FromStream(str);
-				return myBmp;
+				return (Bitmap) Image.FromStream(str);
 			}
 			catch(Exception exc)
 			{
